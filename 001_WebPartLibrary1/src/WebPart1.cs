@@ -1,6 +1,4 @@
-using Microsoft.SharePoint;
 using Microsoft.SharePoint.Utilities;
-using Microsoft.SharePoint.WebControls;
 using Microsoft.SharePoint.WebPartPages;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Serialization;
-using Microsoft.SharePoint;
 using Microsoft.SharePoint.Utilities;
 using Microsoft.SharePoint.WebPartPages;
 using System.Reflection;
@@ -14,12 +13,8 @@ using System.Resources;
 using System.Web.UI.HtmlControls;
 using System.Security;
 using System.Web;
-using Microsoft.SharePoint.Security;
 using System.Data;
 using System.Security.Principal;
-using Microsoft.SharePoint.WebControls;
-using SPS = Microsoft.SharePoint.Utilities;
-using Microsoft.SharePoint.Administration;
 using Microsoft.SharePoint.WebPartPages.Communication;
 
 namespace WebPartUserControlLibrary
