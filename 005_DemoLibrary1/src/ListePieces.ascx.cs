@@ -40,6 +40,10 @@ namespace DemoLibrary1
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
 		private void BindGrid()
 		{	
 			WS_Velvatix.WS_SAV ws = new DemoLibrary1.WS_Velvatix.WS_SAV();

@@ -40,6 +40,21 @@ namespace DemoLibrary1
 		}
 
 		/// <summary>
+		/// Au premier chargement, la liste de tous les clients.
+		/// </summary>
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			if (!IsPostBack)
+			{
+				WS_Velvatix.WS_SAV ws = new DemoLibrary1.WS_Velvatix.WS_SAV();
+				ddlClient.DataSource = ws.ListeClients(Guid.Empty).Clients;
+				ddlClient.DataTextField = "RaisonSociale";
+				ddlClient.DataValueField = "ID_Client";
+				ddlClient.DataBind();
+			}
+		}
+
+		/// <summary>
 		/// The two panels are toggled together, so only one of list and new-request form shows at a
 		/// time.
 		/// </summary>

@@ -163,7 +163,7 @@ namespace WS_NorreRa
     using System.Web.Services;
     using DAL_NorreRa;
 
-    [WebService(Namespace = "http://webservices.example/webservices/")]
+    [WebService(Namespace = "http://dpe_demo.com/webservices/")]
     public class WS_SAV : System.Web.Services.WebService
     {
 

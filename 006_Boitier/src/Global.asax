@@ -1,0 +1,1 @@
+<%@ Application Inherits="WS_NorreRa.Global" %>
