@@ -16,7 +16,7 @@ postgres() {
 
 demarrer() {
   dotnet build "$ici/BackEnd.slnx" -nologo -v q
-  cp /usr/lib/mono/4.5/Facades/netstandard.dll "$ici/006_Boitier/src/bin/"
+  for app in site 006_Boitier/src; do cp /usr/lib/mono/4.5/Facades/netstandard.dll "$ici/$app/bin/"; done
   mkdir -p "$run/tmp"
   rm -rf "$pgdata"; mkdir -p "$pgdata"
   [ "$(id -u)" = 0 ] && chown postgres "$pgdata"
@@ -24,9 +24,10 @@ demarrer() {
   postgres "$pgbin/pg_ctl" -D "$pgdata" -l "$pgdata/log" -o "-h 127.0.0.1 -p 5433 -k /tmp" -w start >/dev/null
   psql -h 127.0.0.1 -p 5433 -U postgres -q -c "CREATE DATABASE sav"
   psql -h 127.0.0.1 -p 5433 -U postgres -q -d sav -v ON_ERROR_STOP=1 -f "$ici/004_DALNorreRa/src/schema.sql"
-  (cd "$run" && setsid sh -c 'echo $$ >fastcgi.pid; exec fastcgi-mono-server4 "$@"' fastcgi \
-    /socket=tcp:127.0.0.1:9000 "/applications=/DevDays2004/WS_Service:$ici/006_Boitier/src" \
-    >fastcgi.log 2>&1 &)
+  cd "$run"
+  setsid sh -c 'echo $$ >fastcgi.pid; exec fastcgi-mono-server4 "$@"' fastcgi \
+    /socket=tcp:127.0.0.1:9000 "/applications=/:$ici/site,/DevDays2004/WS_Service:$ici/006_Boitier/src" \
+    </dev/null >fastcgi.log 2>&1 &
   nginx -p "$run/" -c "$ici/nginx.conf"
   for i in $(seq 120); do
     curl -sf -o /dev/null http://localhost/DevDays2004/WS_Service/SAV.asmx && return 0

@@ -1,0 +1,1 @@
+<%@ Application Inherits="DemoLibrary1.Global" %>
