@@ -1,5 +1,5 @@
 using System;
-using System.Text.RegularExpressions;
+using System.Net;
 using DemoLibrary1.WS_Velvatix;
 using Xunit;
 
@@ -68,5 +68,26 @@ public class SiteTests
 		Assert.Contains("ctl01_btNouveauSAV", n.Page);
 		Assert.DoesNotContain("ctl01$ddlClient", n.Page);
 		Assert.Contains("Piece de " + second, n.Page);
+	}
+
+	[Fact]
+	public void PageCarteValideLesNumerosPostes()
+	{
+		Navigateur n = new Navigateur("http://localhost/Carte.aspx");
+		n.Poster("", "tbCarte", "4111111111111111", "btValider", "Valider");
+		Assert.DoesNotContain("Carte non valide", n.Page);
+		// Clé fausse, AMEX non acceptée, champ vide.
+		foreach (string numero in new string[] { "4111111111111112", "378282246310005", "" })
+		{
+			n.Poster("", "tbCarte", numero, "btValider", "Valider");
+			Assert.Contains("Carte non valide", n.Page);
+		}
+
+		// Un navigateur récent reçoit le script client et la fonction d'évaluation.
+		WebClient wc = new WebClient();
+		wc.Headers["User-Agent"] = "Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) Chrome/120.0 Safari/537.36";
+		string page = wc.DownloadString("http://localhost/Carte.aspx");
+		Assert.Contains("function CCControlValidatorEvaluateIsValid(val)", page);
+		Assert.Contains("evaluationfunction=\"CCControlValidatorEvaluateIsValid\"", page);
 	}
 }
