@@ -17,7 +17,7 @@ postgres() {
 demarrer() {
   dotnet build "$ici/BackEnd.slnx" -nologo -v q
   for app in site 006_Boitier/src; do cp /usr/lib/mono/4.5/Facades/netstandard.dll "$ici/$app/bin/"; done
-  mkdir -p "$run/tmp"
+  mkdir -p "$run"
   rm -rf "$pgdata"; mkdir -p "$pgdata"
   [ "$(id -u)" = 0 ] && chown postgres "$pgdata"
   postgres "$pgbin/initdb" -D "$pgdata" -U postgres -A trust >/dev/null
