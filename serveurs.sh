@@ -8,7 +8,6 @@ ici=$(cd "$(dirname "$0")" && pwd)
 run="$ici/.run"
 pgdata=/tmp/backend-sav-pg
 pgbin=/usr/lib/postgresql/15/bin
-export MONO_IOMAP=all
 
 postgres() {
   if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi
