@@ -48,8 +48,9 @@ case "${1:-}" in
   test)
     arreter
     demarrer
-    # écran X virtuel : numéro de départ pris au hasard, erreurs de Xvfb montrées en cas d'échec
-    r=0; xvfb-run -a -n $((100 + $$ % 900)) -e "$run/xvfb.log" dotnet test "$ici/BackEnd.slnx" --no-build || r=$?
+    # écran X virtuel : numéro de départ pris au hasard, sans contrôle d'accès ; erreurs de Xvfb montrées en cas d'échec
+    r=0; xvfb-run -a -n $((100 + $$ % 900)) -s "-ac -screen 0 1280x1024x24" -e "$run/xvfb.log" \
+      dotnet test "$ici/BackEnd.slnx" --no-build || r=$?
     [ $r = 0 ] || cat "$run/xvfb.log" >&2
     arreter; exit $r ;;
   *) echo "usage : $0 start|stop|test" >&2; exit 2 ;;
