@@ -14,6 +14,16 @@ public class SiteTests
 		Navigateur n = new Navigateur("http://localhost/");
 		Assert.Contains("&lt;b&gt;Prix &amp; qualit&#233;&lt;/b&gt;", n.Page);
 		Assert.Contains("<hr>Value cannot be null.", n.Page);
+		// Des chargements simultanés chargent chacun les trois UserControls.
+		string[] pages = new string[20];
+		ServicePointManager.DefaultConnectionLimit = pages.Length;
+		System.Threading.Tasks.Parallel.For(0, pages.Length, delegate(int i) { pages[i] = new WebClient().DownloadString("http://localhost/"); });
+		foreach (string page in pages)
+		{
+			Assert.Contains("ctl00_Button1", page);
+			Assert.Contains("ctl01_btNouveauSAV", page);
+			Assert.Contains("ctl02_Label1", page);
+		}
 	}
 
 	[Fact]
@@ -29,11 +39,12 @@ public class SiteTests
 	[Fact]
 	public void SavChoixDuClientPuisDuProduitListeLesPieces()
 	{
-		Guid a = Guid.NewGuid(), b = Guid.NewGuid(), x = Guid.NewGuid(), y = Guid.NewGuid();
+		Guid a = Guid.NewGuid(), b = Guid.NewGuid(), c = Guid.NewGuid(), x = Guid.NewGuid(), y = Guid.NewGuid();
 		Guid px = Guid.NewGuid(), py = Guid.NewGuid();
 		DS_SAV ds = new DS_SAV();
 		ds.Clients.Rows.Add(a, "Client A", "3 rue Vieille", "13001", "Marseille");
 		ds.Clients.Rows.Add(b, "Client B", "4 rue Neuve", "31000", "Toulouse");
+		ds.Clients.Rows.Add(c, "Client C", "5 rue Haute", "69001", "Lyon");
 		ds.Produits.Rows.Add(x, Guid.Empty, "Produit " + x);
 		ds.Produits.Rows.Add(y, Guid.Empty, "Produit " + y);
 		ds.Pieces.Rows.Add(Guid.NewGuid(), x, "Piece de " + x);
@@ -48,8 +59,11 @@ public class SiteTests
 		Assert.DoesNotContain("ctl01$ddlClient", n.Page);
 		n.Poster("", "ctl01$btNouveauSAV", "Nouvelle demande");
 		Assert.DoesNotContain("ctl01_btNouveauSAV", n.Page);
-		// Choisir B puis A : le second choix change la sélection, quel que soit le premier client de la liste.
+		// Choisir B, C puis A : le dernier choix change la sélection, quel que soit le premier client de la liste.
 		n.Poster("ctl01$ddlClient", "ctl01$ddlClient", b.ToString());
+		// C n'a aucun produit installé : son adresse s'affiche, sans ligne envoyée.
+		n.Poster("ctl01$ddlClient", "ctl01$ddlClient", c.ToString());
+		Assert.Contains("Client C<br>5 rue Haute<br>69001  Lyon", n.Page);
 		n.Poster("ctl01$ddlClient", "ctl01$ddlClient", a.ToString());
 		Assert.Contains("Client A<br>3 rue Vieille<br>13001  Marseille", n.Page);
 		// Le premier produit installé est la ligne envoyée à ListePieces.

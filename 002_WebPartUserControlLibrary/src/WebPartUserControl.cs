@@ -99,16 +99,22 @@ namespace WebPartUserControlLibrary
         System.IO.Stream resStream = Assembly.Load(AssemblySource).GetManifestResourceStream(RessourceName);
         StreamReader streamReader = new StreamReader(resStream);
         String contents = streamReader.ReadToEnd();
+        streamReader.Close();
 
         // Création du UserControl temporiare depuis la ressource 
         string ctrlFile = Path.GetFullPath(ControlFileName);
         string ctrlFolder = Path.GetFullPath(Context.Server.MapPath(temp_ctrl_path)).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
         if (!string.Equals(Path.GetDirectoryName(ctrlFile), ctrlFolder, StringComparison.OrdinalIgnoreCase))
           throw new ArgumentException("Invalid control file name: " + AssemblySource + "_" + RessourceName);
-        FileStream fsDest = new FileStream(ctrlFile, FileMode.Create);
-        StreamWriter swDest = new StreamWriter(fsDest);
-        swDest.WriteLine(contents);
-        swDest.Close();
+        // Réécrit seulement si le contenu change, une requête à la fois : sinon le UserControl est recompilé à chaque requête
+        lock (typeof(WebPartUserControl))
+          if (!File.Exists(ctrlFile) || File.ReadAllText(ctrlFile) != contents + Environment.NewLine)
+          {
+            FileStream fsDest = new FileStream(ctrlFile, FileMode.Create);
+            StreamWriter swDest = new StreamWriter(fsDest);
+            swDest.WriteLine(contents);
+            swDest.Close();
+          }
 
         // Chargement dynamique du UserCOntrol 
         dynamiqueUC = ((System.Web.UI.UserControl)Page.LoadControl(ControlVPath));

@@ -36,7 +36,7 @@ namespace CCValidator {
 					var tmpyear;
 					if (valueToValidate.length == 0) {{
 					alert(""Entrer un numéro de carte"");
-					valueToValidate.focus();
+					document.getElementById(val.controltovalidate).focus();
 					return;
 					}}
 					var retval = luhnCheck(valueToValidate);

@@ -88,6 +88,9 @@ namespace DemoLibrary1
 			// Binding replaces the product list, so SelectedItem then points to the first
 			// installed product. With none, it is null.
 			ddlProduit.DataBind();
+			// Sans produit installé, aucune ligne n'est transmise.
+			if (ddlProduit.SelectedItem == null)
+				return;
 
 			// Doubling quotes keeps the value a literal inside the filter expression. The filter
 			// leaves only the chosen product in DefaultView, so index 0 is the row handed to the

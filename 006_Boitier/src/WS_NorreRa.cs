@@ -25,7 +25,8 @@ namespace Boitier
         [WebMethod(MessageName = "SetID")]
         public void SetId(string id)
         {
-            EcrireID(id);
+            string resultat = EcrireID(id);
+            if (resultat != "OK") throw new Exception(resultat);
         }
 
         [WebMethod(MessageName = "GetInformation")]
