@@ -17,7 +17,7 @@ public class SiteTests
 		// Des chargements simultanés chargent chacun les trois UserControls.
 		string[] pages = new string[20];
 		ServicePointManager.DefaultConnectionLimit = pages.Length;
-		System.Threading.Tasks.Parallel.For(0, pages.Length, delegate(int i) { pages[i] = new WebClient().DownloadString("http://localhost/"); });
+		System.Threading.Tasks.Parallel.For(0, pages.Length, delegate(int i) { pages[i] = new Navigateur("http://localhost/").Page; });
 		foreach (string page in pages)
 		{
 			Assert.Contains("ctl00_Button1", page);
