@@ -8,8 +8,8 @@ namespace DAL_NorreRa
 {
 	/// <summary>
 	/// Lecture et mise à jour des données SAV dans la base PostgreSQL. La chaîne de connexion est
-	/// le réglage ConnexionSAV de l'application. Le mode est le numéro d'une valeur de ChoixSynchro,
-	/// dont le nom est celui de la table.
+	/// le réglage ConnexionSAV de l'application. Le nom de chaque valeur de ChoixSynchro est celui
+	/// de sa table.
 	/// </summary>
 	public class SAV_Data
 	{
@@ -21,7 +21,7 @@ namespace DAL_NorreRa
 			return new NpgsqlConnection(ConfigurationManager.AppSettings["ConnexionSAV"]);
 		}
 
-		public DS_SAV LireDonneesSAV(int mode)
+		public DS_SAV LireDonneesSAV(ChoixSynchro mode)
 		{
 			return LireDonneesSAV(mode, Guid.Empty);
 		}
@@ -30,13 +30,13 @@ namespace DAL_NorreRa
 		/// Lit la table du mode, filtrée par g sauf si g est Guid.Empty. Les pièces d'un produit
 		/// viennent avec la ligne de ce produit.
 		/// </summary>
-		public DS_SAV LireDonneesSAV(int mode, Guid g)
+		public DS_SAV LireDonneesSAV(ChoixSynchro mode, Guid g)
 		{
 			DS_SAV ds = new DS_SAV();
 			using (NpgsqlConnection cn = Connexion())
 			{
-				Lire(cn, ds, (ChoixSynchro)mode, g == Guid.Empty ? null : colonneFiltre[mode], g);
-				if (mode == (int)ChoixSynchro.Pieces && g != Guid.Empty)
+				Lire(cn, ds, mode, g == Guid.Empty ? null : colonneFiltre[(int)mode], g);
+				if (mode == ChoixSynchro.Pieces && g != Guid.Empty)
 					Lire(cn, ds, ChoixSynchro.Produits, "ID_Produit", g);
 			}
 			return ds;

@@ -215,7 +215,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(0, g));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Pieces, g));
             return ds;
         }
 
@@ -229,7 +229,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(1, g));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Produits, g));
             return ds;
         }
 
@@ -242,7 +242,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(4));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.SAV));
             return ds;
         }
 
@@ -255,7 +255,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(2));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Demande_SAV));
             return ds;
         }
 
@@ -268,7 +268,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(3));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Action_SAV));
             return ds;
         }
 
@@ -281,7 +281,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(5));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Op_Usuelles));
             return ds;
         }
 
@@ -294,7 +294,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(6, g));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.Clients, g));
             return ds;
         }
 
@@ -307,7 +307,7 @@ namespace WS_NorreRa
         {
             SAV_Data sav = new SAV_Data();
             DS_SAV ds = new DS_SAV();
-            ds.Merge(sav.LireDonneesSAV(7, g));
+            ds.Merge(sav.LireDonneesSAV(ChoixSynchro.ProduitsInstalles, g));
             return ds;
         }
         #endregion
@@ -417,25 +417,25 @@ namespace WS_NorreRa
         {
             DS_SAV ds = new DS_SAV();
             SAV_Data dta = new SAV_Data();
-            switch (mode)
+            switch ((ChoixSynchro)mode)
             {
-                case 0:
-                    ds.Merge(dta.LireDonneesSAV(0));
+                case ChoixSynchro.Pieces:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.Pieces));
                     break;
-                case 1:
-                    ds.Merge(dta.LireDonneesSAV(1));
+                case ChoixSynchro.Produits:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.Produits));
                     break;
-                case 2:
-                    ds.Merge(dta.LireDonneesSAV(2));
+                case ChoixSynchro.Demande_SAV:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.Demande_SAV));
                     break;
-                case 3:
-                    ds.Merge(dta.LireDonneesSAV(3));
+                case ChoixSynchro.Action_SAV:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.Action_SAV));
                     break;
-                case 5:
-                    ds.Merge(dta.LireDonneesSAV(5));
+                case ChoixSynchro.Op_Usuelles:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.Op_Usuelles));
                     break;
-                case 4:
-                    ds.Merge(dta.LireDonneesSAV(4));
+                case ChoixSynchro.SAV:
+                    ds.Merge(dta.LireDonneesSAV(ChoixSynchro.SAV));
                     break;
             }
             return ds;
