@@ -323,8 +323,7 @@ namespace WS_NorreRa
         public bool MajPieces(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajPieces(ds);
-            return m;
+            return sav.MajPieces(ds);
         }
 
         /// <summary>
@@ -336,8 +335,7 @@ namespace WS_NorreRa
         public bool MajProduits(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajProduits(ds);
-            return m;
+            return sav.MajProduits(ds);
         }
 
         /// <summary>
@@ -349,8 +347,7 @@ namespace WS_NorreRa
         public bool MajSAV(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajSAV(ds);
-            return m;
+            return sav.MajSAV(ds);
         }
 
         /// <summary>
@@ -362,8 +359,7 @@ namespace WS_NorreRa
         public bool MajActionSAV(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajActionsSAV(ds);
-            return m;
+            return sav.MajActionsSAV(ds);
         }
 
         /// <summary>
@@ -375,8 +371,7 @@ namespace WS_NorreRa
         public bool MajOperationsUsuelles(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajOperationsUsuelles(ds);
-            return m;
+            return sav.MajOperationsUsuelles(ds);
         }
 
         /// <summary>
@@ -388,8 +383,7 @@ namespace WS_NorreRa
         public bool MajClients(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajClients(ds);
-            return m;
+            return sav.MajClients(ds);
         }
 
         /// <summary>
@@ -401,8 +395,7 @@ namespace WS_NorreRa
         public bool MajProduitsInstalles(DS_SAV ds)
         {
             SAV_Data sav = new SAV_Data();
-            bool m = sav.MajProduitsInstalles(ds);
-            return m;
+            return sav.MajProduitsInstalles(ds);
         }
         #endregion
 
@@ -450,7 +443,6 @@ namespace WS_NorreRa
         [WebMethod]
         public bool MajDonnesSAV(DataSet ds, ChoixMaj mode)
         {
-            bool repMaj = false;
             SAV_Data sav = new SAV_Data();
             DS_SAV mds = ds as DS_SAV;
             if (mds == null && ds != null)
@@ -458,8 +450,7 @@ namespace WS_NorreRa
                 mds = new DS_SAV();
                 mds.Merge(ds);
             }
-            repMaj = sav.MajDonneesSAV(mds, mode);
-            return repMaj;
+            return sav.MajDonneesSAV(mds, mode);
         }
 
         /// <summary>
@@ -471,10 +462,8 @@ namespace WS_NorreRa
         [WebMethod]
         public bool MajInfoBoitier(string id, string info)
         {
-            bool mj = false;
             SAV_Data sav = new SAV_Data();
-            mj = sav.MajDonneesWifi(id, info);
-            return mj;
+            return sav.MajDonneesWifi(id, info);
         }
         #endregion
     }
