@@ -54,9 +54,9 @@ namespace Boitier
             {
                 if (System.IO.File.Exists(path)) System.IO.File.Delete(path);
 
-                using (System.IO.StreamWriter objCsvFile = new System.IO.StreamWriter(path))
+                using (System.IO.StreamWriter objFichier = new System.IO.StreamWriter(path))
                 {
-                    objCsvFile.WriteLine(s);
+                    objFichier.WriteLine(s);
                 }
                 return "OK";
             }
@@ -182,7 +182,7 @@ namespace WS_NorreRa
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Méthode required pour la prise en charge du concepteur - ne modifiez pas
+        /// Méthode requise pour la prise en charge du concepteur - ne modifiez pas
         /// le contenu de cette méthode avec l'éditeur de code.
         /// </summary>
         private void InitializeComponent()
