@@ -15,17 +15,17 @@ postgres() {
 
 demarrer() {
   dotnet build "$ici/BackEnd.slnx" -nologo -v q
-  for app in site 006_Boitier/src; do cp /usr/lib/mono/4.5/Facades/netstandard.dll "$ici/$app/bin/"; done
+  for app in site WS_NorreRa; do cp /usr/lib/mono/4.5/Facades/netstandard.dll "$ici/$app/bin/"; done
   mkdir -p "$run"
   rm -rf "$pgdata"; mkdir -p "$pgdata"
   [ "$(id -u)" = 0 ] && chown postgres "$pgdata"
   postgres "$pgbin/initdb" -D "$pgdata" -U postgres -A trust >/dev/null
   postgres "$pgbin/pg_ctl" -D "$pgdata" -l "$pgdata/log" -o "-h 127.0.0.1 -p 5433 -k /tmp" -w start >/dev/null
   psql -h 127.0.0.1 -p 5433 -U postgres -q -c "CREATE DATABASE sav"
-  psql -h 127.0.0.1 -p 5433 -U postgres -q -d sav -v ON_ERROR_STOP=1 -f "$ici/004_DALNorreRa/src/schema.sql"
+  psql -h 127.0.0.1 -p 5433 -U postgres -q -d sav -v ON_ERROR_STOP=1 -f "$ici/DAL_NorreRa/schema.sql"
   cd "$run"
   setsid sh -c 'echo $$ >fastcgi.pid; exec fastcgi-mono-server4 "$@"' fastcgi \
-    /socket=tcp:127.0.0.1:9000 "/applications=/:$ici/site,/DevDays2004/WS_Service:$ici/006_Boitier/src" \
+    /socket=tcp:127.0.0.1:9000 "/applications=/:$ici/site,/DevDays2004/WS_Service:$ici/WS_NorreRa" \
     </dev/null >fastcgi.log 2>&1 &
   nginx -p "$run/" -c "$ici/nginx.conf"
   for i in $(seq 120); do
